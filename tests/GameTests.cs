@@ -169,8 +169,8 @@ public class GameTests {
         Assert.Equal(1f, Find("Player").transform.position.z, 3);
         Run("drag LookPad 1800 300", "frames 10", "release LookPad");
         Assert.Equal(20f, Find("Player").transform.localEulerAngles.y, 2);
-        Run("click Player ContinuousRightController false", "drag LookPad 1700 300", "release LookPad");
-        Assert.Equal(50f, Find("Player").transform.localEulerAngles.y, 2);
+        Run("click Player ContinuousRightController false", "drag LookPad 1700 300", "drag LookPad 1800 300", "release LookPad");
+        Assert.Equal(80f, Find("Player").transform.localEulerAngles.y, 2);
     }
 
     [Fact]
