@@ -18,6 +18,8 @@ public static class Program {
         Application.quitting += () => running = false;
         Scenes.Register();
         SceneManager.LoadScene("menu");
+        // The menu is up, its Awake and Start run, before the first touch, as in the player.
+        Engine.Frame();
         while (running) {
             string line = Console.ReadLine();
             if (line == null || line.Trim() == "quit") {

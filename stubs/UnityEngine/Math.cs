@@ -68,8 +68,6 @@ namespace UnityEngine {
             return new Vector3((float)(x * Math.Cos(b) + z2 * Math.Sin(b)), (float)y2, (float)(z2 * Math.Cos(b) - x * Math.Sin(b)));
         }
 
-        public override string ToString() => eulerAngles.ToString();
-
         static float Wrap(float angle) => (angle % 360 + 360) % 360;
     }
 
