@@ -75,10 +75,10 @@ public class PlayerMoveController1 : MonoBehaviour {
         // With both flags set, no branch matches and the previous direction is kept. Each branch
         // also overwrites y, which the top of the next step restores.
         if (MoveControl.mForward == true && MoveControl.mBack == false) {
-            m_MoveDir = transform.forward * Time.deltaTime * speedMovements;
+            m_MoveDir = transform.forward * speedMovements;
         }
         if (MoveControl.mBack == true && MoveControl.mForward == false) {
-            m_MoveDir = -transform.forward * Time.deltaTime * speedMovements;
+            m_MoveDir = -transform.forward * speedMovements;
         }
         if (MoveControl.mBack == false && MoveControl.mForward == false) {
             m_MoveDir = new Vector3(0, 0, 0);

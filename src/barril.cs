@@ -49,11 +49,12 @@ public class barril : MonoBehaviour {
     }
 
     public void TiraGas(float amount){
+        // A barrel already blown up takes no more hits before its deferred destroy.
+        if(Gas <= 0) return;
         Gas -= amount;
         // Explodes once Gas reaches zero or less; with 10 gas, two hits of 5 are enough.
         if(Gas <= 0){
             Caboom();
-            Instantiate(explode, transform.position, transform.rotation);
         }
     }
 }

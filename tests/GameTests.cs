@@ -166,7 +166,7 @@ public class GameTests {
     public void MoveButtonsWalkAndTheLookPadTurns() {
         Level();
         Run("click Move MoveForward", "frames 11", "click Move StopForward");
-        Assert.Equal(1f, Find("Player").transform.position.z, 3);
+        Assert.Equal(50f, Find("Player").transform.position.z, 3);
         Run("drag LookPad 1800 300", "frames 10", "release LookPad");
         Assert.Equal(20f, Find("Player").transform.localEulerAngles.y, 2);
         Run("click Player ContinuousRightController false", "drag LookPad 1700 300", "drag LookPad 1800 300", "release LookPad");

@@ -25,11 +25,11 @@ namespace UnityEngine {
         internal override float Radius => radius;
 
         public CollisionFlags Move(Vector3 motion) {
-            Vector3 p = transform.position + motion;
+            Vector3 from = transform.position, p = from + motion;
             transform.position = new Vector3(p.x, Math.Max(p.y, 0), p.z);
             velocity = motion / Time.fixedDeltaTime;
             CollisionFlags flags = CollisionFlags.None;
-            foreach (Collider other in Physics.OverlapSphere(transform.position, radius).Where(c => c != this)) {
+            foreach (Collider other in Physics.OverlapPath(from, transform.position, radius).Where(c => c != this)) {
                 flags = CollisionFlags.Sides;
                 Vector3 toward = (other.transform.position - transform.position).normalized;
                 ControllerColliderHit hit = new ControllerColliderHit { collider = other, point = transform.position + toward * radius };
@@ -87,7 +87,17 @@ namespace UnityEngine {
         }
 
         public static Collider[] OverlapSphere(Vector3 position, float radius) {
-            return Colliders().Where(c => (c.transform.position - position).magnitude < radius + c.Radius).ToArray();
+            return OverlapPath(position, position, radius);
+        }
+
+        /// <summary>The colliders that a sphere touches on its way from one point to another.</summary>
+        internal static Collider[] OverlapPath(Vector3 from, Vector3 to, float radius) {
+            Vector3 path = to - from;
+            float length = Vector3.Dot(path, path);
+            return Colliders().Where(c => {
+                float along = length == 0 ? 0 : Math.Clamp(Vector3.Dot(c.transform.position - from, path) / length, 0, 1);
+                return (c.transform.position - (from + path * along)).magnitude < radius + c.Radius;
+            }).ToArray();
         }
 
         static IEnumerable<Collider> Colliders() {
