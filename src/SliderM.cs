@@ -5,7 +5,6 @@ public class SliderM : MonoBehaviour {
     public Slider sli;
 
     private void Start() {
-        Slider tslider = sli.GetComponent<Slider>();
         sli.value = DATA6.sensVert;
     }
 
