@@ -23,8 +23,8 @@ public class barril : MonoBehaviour {
             Enemy1 enemy = hit.transform.GetComponent<Enemy1>();
             if(hit.CompareTag("Enemy") && enemy != null)
             {
-                // Enemies take a fixed 110, only with both the Enemy tag and an Enemy1 component.
-                enemy.TiraVida(110f);
+                // Enemies take EnemyDamage, only with both the Enemy tag and an Enemy1 component.
+                enemy.TiraVida(EnemyDamage);
             }
             if (hit.CompareTag("Player")) {
                 PlayerHealth.ApllyDamage(PlayerDamage);
