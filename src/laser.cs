@@ -25,7 +25,7 @@ public class laser : MonoBehaviour
     {
 
         // The beam's far end when nothing is hit, DistanciaDoLaser units ahead.
-        Vector3 rayOrigin = transform.position + transform.forward * DistanciaDoLaser;
+        Vector3 rayEnd = transform.position + transform.forward * DistanciaDoLaser;
         RaycastHit hit;
 
         // Needs a LineRenderer on this object with at least two positions.
@@ -39,8 +39,8 @@ public class laser : MonoBehaviour
         else
         {
             GetComponent<LineRenderer>().SetPosition(0, transform.position);
-            GetComponent<LineRenderer>().SetPosition(1, rayOrigin);
-            LuzCollider.transform.position = rayOrigin;
+            GetComponent<LineRenderer>().SetPosition(1, rayEnd);
+            LuzCollider.transform.position = rayEnd;
         }
     }
 }
