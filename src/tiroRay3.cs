@@ -51,10 +51,10 @@ public class tiroRay3 : MonoBehaviour {
 			// A collider has one tag, so at most one of these branches runs per shot.
 			if(hit.collider.gameObject.tag == "Enemy")
 			{
-				Enemy1 status = hit.transform.GetComponent<Enemy1>();
-				if (status != null)
+				Enemy1 enemy = hit.transform.GetComponent<Enemy1>();
+				if (enemy != null)
 				{
-				status.TiraVida(50f);
+				enemy.TiraVida(50f);
 					// The effect faces out along the surface normal and is removed after
 					// timeImpact seconds.
 					GameObject impactGO = Instantiate(impEffectEnemy, hit.point, Quaternion.LookRotation(hit.normal));
@@ -105,11 +105,11 @@ public class tiroRay3 : MonoBehaviour {
             }
             if (hit.collider.gameObject.tag == "Glass")
             {
-                Destructible status = hit.transform.GetComponent<Destructible>();
+                Destructible glass = hit.transform.GetComponent<Destructible>();
                 {
-                    if (status != null)
+                    if (glass != null)
                     {
-                        status.GrenadeEffect2();
+                        glass.GrenadeEffect2();
                     }
                 }
             }
