@@ -1,4 +1,4 @@
-// The scenes as the host builds them: the objects, tags and inspector values of design.md §4.
+// The scenes as the host builds them: the objects, tags and inspector values.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
